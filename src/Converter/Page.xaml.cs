@@ -98,8 +98,8 @@ namespace Converter {
         }
 
         private void WindowLoaded(object sender, RoutedEventArgs e) {
-            typeCombo.Items.Add(Resources.Resources.Length);
-            typeCombo.Items.Add(Resources.Resources.Temperature);
+            typeCombo.Items.Add(Converter.Resources.Resources.Length);
+            typeCombo.Items.Add(Converter.Resources.Resources.Temperature);
             // Setting the index raises TypeChanged, which fills both unit lists before the metric
             // index is set.
             typeCombo.SelectedIndex = 0;
@@ -115,19 +115,19 @@ namespace Converter {
             usCombo.Items.Clear();
             switch (Quantity) {
                 case TQuantity.qaLength:
-                    addMetric(Resources.Resources.Kilometers);
-                    addMetric(Resources.Resources.Meters);
-                    addMetric(Resources.Resources.Centimeters);
-                    addMetric(Resources.Resources.Millimeters);
-                    addUs(Resources.Resources.Miles);
-                    addUs(Resources.Resources.Yards);
-                    addUs(Resources.Resources.Feet);
-                    addUs(Resources.Resources.Inches);
+                    addMetric(Converter.Resources.Resources.Kilometers);
+                    addMetric(Converter.Resources.Resources.Meters);
+                    addMetric(Converter.Resources.Resources.Centimeters);
+                    addMetric(Converter.Resources.Resources.Millimeters);
+                    addUs(Converter.Resources.Resources.Miles);
+                    addUs(Converter.Resources.Resources.Yards);
+                    addUs(Converter.Resources.Resources.Feet);
+                    addUs(Converter.Resources.Resources.Inches);
                     break;
                 case TQuantity.qaTemperature:
-                    addMetric(Resources.Resources.Celsius);
-                    addMetric(Resources.Resources.Kelvin);
-                    addUs(Resources.Resources.Fahrenheit);
+                    addMetric(Converter.Resources.Resources.Celsius);
+                    addMetric(Converter.Resources.Resources.Kelvin);
+                    addUs(Converter.Resources.Resources.Fahrenheit);
                     break;
             }
             metricCombo.SelectedIndex = 0;

@@ -35,6 +35,8 @@ namespace Unit1
 		[System.CLSCompliantAttribute(false)]
 		public class TMainFormClass : Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3
 		{
+			public static TMainFormClass n;
+			
 			public TMainFormClass()
 			{
 				FInstanceTypeHandle  = typeof(TMainForm).TypeHandle;
@@ -259,6 +261,24 @@ namespace Unit1
 		internal VellaTo.TLaUsTemperature GetUsTemperature()
 		{
 			VellaTo.TLaUsTemperature result = (VellaTo.TLaUsTemperature) (Byte) (Int32) (UsCombo.Items.get_Objects((Int32) (UsCombo.ItemIndex)));
+			return result;
+		}
+		
+		/// <summary>
+		/// Reads the box in the current culture, with the thousand separators that SetMetricValue
+		/// writes; text that is not a number reads as 0.
+		/// </summary>
+		internal double GetMetricValue()
+		{
+			double result;
+			double.TryParse(MetricEdit.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.CurrentCulture, out result);
+			return result;
+		}
+		
+		internal double GetUsValue()
+		{
+			double result;
+			double.TryParse(UsEdit.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.CurrentCulture, out result);
 			return result;
 		}
 		
