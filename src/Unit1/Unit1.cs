@@ -690,7 +690,7 @@ namespace VellaTo.Units
 			str = GetLocaleParameter(optionChars);
 			if ( Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(str, "") != 0 )
 			{
-				culture = new System.Globalization.CultureInfo(str);
+				culture = new System.Globalization.CultureInfo(str.Replace('_', '-'));
 				System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
 				if ( ! culture.IsNeutralCulture )
 					System.Threading.Thread.CurrentThread.CurrentCulture = culture;
