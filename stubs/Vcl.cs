@@ -66,7 +66,7 @@ namespace Borland.Vcl
 			while ( (line = reader.ReadLine().Trim()) != "end" )
 			{
 				int colon = line.IndexOf(':');
-				if ( line.StartsWith("object ") && colon > 0 )
+				if ( line.StartsWith("object ") )
 				{
 					object child = Activator.CreateInstance(typeof(TForm).Assembly.GetType("Borland.Vcl." + line.Substring(colon + 1).Trim(), true));
 					GetType().GetField(line.Substring(7, colon - 7)).SetValue(this, child);
@@ -187,7 +187,7 @@ namespace Borland.Vcl
 	public class TStrings
 	{
 		private readonly ComboBox.ObjectCollection strings;
-		internal readonly List<object> objects = new List<object>();
+		private readonly List<object> objects = new List<object>();
 
 		internal TStrings(ComboBox.ObjectCollection strings)
 		{
