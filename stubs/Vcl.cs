@@ -65,9 +65,9 @@ namespace Borland.Vcl
 			string line;
 			while ( (line = reader.ReadLine().Trim()) != "end" )
 			{
-				int colon = line.IndexOf(':');
 				if ( line.StartsWith("object ") )
 				{
+					int colon = line.IndexOf(':');
 					object child = Activator.CreateInstance(typeof(TForm).Assembly.GetType("Borland.Vcl." + line.Substring(colon + 1).Trim(), true));
 					GetType().GetField(line.Substring(7, colon - 7)).SetValue(this, child);
 					if ( child is MainMenu )

@@ -265,21 +265,24 @@ namespace Unit1
 		}
 		
 		/// <summary>
-		/// Reads the box in the current culture, with the thousand separators that SetMetricValue
-		/// writes; text that is not a number reads as 0.
+		/// Reads an edit box in the current culture, with the thousand separators that
+		/// SetMetricValue and SetUsValue write; text that is not a number reads as 0.
 		/// </summary>
-		internal double GetMetricValue()
+		private static double GetEditValue(Borland.Vcl.TEdit edit)
 		{
 			double result;
-			double.TryParse(MetricEdit.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.CurrentCulture, out result);
+			double.TryParse(edit.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.CurrentCulture, out result);
 			return result;
+		}
+		
+		internal double GetMetricValue()
+		{
+			return GetEditValue(MetricEdit);
 		}
 		
 		internal double GetUsValue()
 		{
-			double result;
-			double.TryParse(UsEdit.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.CurrentCulture, out result);
-			return result;
+			return GetEditValue(UsEdit);
 		}
 		
 		internal void SetMetricValue(double value)
