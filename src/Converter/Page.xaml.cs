@@ -10,8 +10,9 @@ namespace Converter {
     public partial class Page : UserControl {
         /// <summary>
         /// Set just before a programmatic write to the other text box, so its TextChanged handler
-        /// skips converting back; the handler clears it again. Without it each conversion would
-        /// trigger the reverse one.
+        /// skips converting back; the setter clears it again after the write, since no TextChanged
+        /// fires when the text stays the same. Without it each conversion would trigger the reverse
+        /// one.
         /// </summary>
         private bool updating = false;
 
@@ -71,6 +72,7 @@ namespace Converter {
                 // The "F" format writes the result with the current culture's default decimal
                 // digits, so repeated conversions round the shown value.
                 metricText.Text = value.ToString("F");
+                updating = false;
             }
         }
 
@@ -86,6 +88,7 @@ namespace Converter {
             set {
                 updating = true;
                 usText.Text = value.ToString("F");
+                updating = false;
             }
         }
 

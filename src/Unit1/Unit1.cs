@@ -654,9 +654,8 @@ namespace VellaTo.Units
 							str = Borland.Delphi.Units.System.ParamStr(J);
 							if ( S != ' ' )
 							{
-								// An empty argument would make str[0] throw, so it needs no prefix
-								// character here.
-								if ( str[0] != S )
+								// An empty argument has no prefix character, so it is skipped.
+								if ( Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(str, "") == 0 || str[0] != S )
 									continue;
 								Borland.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref str, 1, 1);
 							}
@@ -669,9 +668,8 @@ namespace VellaTo.Units
 										continue;
 								}
 								result = str;
-								// This break leaves only the inner loop, so the remaining prefix
-								// characters are still tried, and a later match overwrites result.
-								break;
+								// The first match ends the search, so a later one cannot overwrite it.
+								return result;
 							}
 						}
 						index += 1;

@@ -47,6 +47,20 @@ namespace Converter.Tests
         }
 
         [Fact]
+        public void StartsWithALocaleThatNamesACountry()
+        {
+            var start = new System.Diagnostics.ProcessStartInfo(new Uri(typeof(TMainForm).Assembly.CodeBase).LocalPath, "-de_AT")
+                { UseShellExecute = false, RedirectStandardError = true };
+            using (var program = System.Diagnostics.Process.Start(start))
+            {
+                bool exited = program.WaitForExit(5000);
+                if (!exited)
+                    program.Kill();
+                Assert.False(exited, program.StandardError.ReadToEnd());
+            }
+        }
+
+        [Fact]
         public void LengthConvertsBothWaysWithThousandSeparators()
         {
             form.MetricEdit.Text = "1";
