@@ -51,26 +51,26 @@ namespace Borland.Delphi.Units
 			return Environment.GetCommandLineArgs()[index];
 		}
 
-		/// <summary>Copy: count characters of s from the 1-based index.</summary>
-		public static string __n96faef23f3f411bd0cf79c45(string s, int index, int count)
+		/// <summary>Returns count characters of s from the 1-based index.</summary>
+		public static string Copy(string s, int index, int count)
 		{
 			return s.Substring(index - 1, count);
 		}
 
-		/// <summary>Delete: removes count characters of s from the 1-based index.</summary>
-		public static void __n69a0037439630d3c9fbaef53(ref string s, int index, int count)
+		/// <summary>Removes count characters of s from the 1-based index.</summary>
+		public static void Delete(ref string s, int index, int count)
 		{
 			s = s.Remove(index - 1, count);
 		}
 
 		/// <summary>Compares two strings: 0 when equal.</summary>
-		public static int __n5c13c701d68c16d38d30a747(string a, string b)
+		public static int WStrCmp(string a, string b)
 		{
 			return string.CompareOrdinal(a, b);
 		}
 
 		/// <summary>The resource string stored under key in the resources named after unitType.</summary>
-		public static string __n1ed976cf218efd4876055e6d(Type unitType, string key)
+		public static string LoadResString(Type unitType, string key)
 		{
 			return new ResourceManager(unitType).GetString(key);
 		}

@@ -20,7 +20,7 @@ namespace Borland.Vcl
 
 	public class TCustomForm : Form
 	{
-		public enum __n42ae3995bb5a27f8201ec102
+		public enum TCreateNewParameter
 		{
 		}
 	}
@@ -45,7 +45,7 @@ namespace Borland.Vcl
 		}
 
 		/// <summary>CreateNew: a form without its view.</summary>
-		public TForm(Component AOwner, int Dummy, __n42ae3995bb5a27f8201ec102 _p2)
+		public TForm(Component AOwner, int Dummy, TCreateNewParameter _p2)
 		{
 		}
 
@@ -91,18 +91,18 @@ namespace Borland.Vcl
 		}
 
 		/// <summary>The class reference of TForm, which a form's own class reference extends.</summary>
-		public class __n5b1e0a34e8ae09a62a0eb5a3
+		public class TFormClass
 		{
 			public RuntimeTypeHandle FInstanceTypeHandle = typeof(TForm).TypeHandle;
-			public __n5b1e0a34e8ae09a62a0eb5a3 FClassParent;
-			public static __n5b1e0a34e8ae09a62a0eb5a3 __nb235c1e93c71e7796b98d39c = new __n5b1e0a34e8ae09a62a0eb5a3();
+			public TFormClass FClassParent;
+			public static TFormClass Instance = new TFormClass();
 
-			public virtual object __n44d8890f883820620ec58307(Component AOwner)
+			public virtual object Create(Component AOwner)
 			{
 				return new TForm(AOwner);
 			}
 
-			public virtual object __n031d950c2947446590b0e203(Component AOwner, int Dummy, TCustomForm.__n42ae3995bb5a27f8201ec102 _p2)
+			public virtual object CreateNew(Component AOwner, int Dummy, TCustomForm.TCreateNewParameter _p2)
 			{
 				return new TForm(AOwner, Dummy, _p2);
 			}
@@ -120,9 +120,9 @@ namespace Borland.Vcl
 		}
 
 		/// <summary>Creates a form through its class reference; the first one is the main form.</summary>
-		public void CreateForm(TForm.__n5b1e0a34e8ae09a62a0eb5a3 InstanceClass, ref object Reference)
+		public void CreateForm(TForm.TFormClass InstanceClass, ref object Reference)
 		{
-			Reference = InstanceClass.__n44d8890f883820620ec58307(this);
+			Reference = InstanceClass.Create(this);
 			if ( MainForm == null )
 				MainForm = (TForm) Reference;
 		}

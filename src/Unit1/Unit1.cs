@@ -33,32 +33,32 @@ namespace Unit1
 		
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliantAttribute(false)]
-		public class TMainFormClass : Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3
+		public class TMainFormClass : Borland.Vcl.TForm.TFormClass
 		{
-			public static TMainFormClass n;
+			public static new TMainFormClass Instance;
 			
 			public TMainFormClass()
 			{
 				FInstanceTypeHandle  = typeof(TMainForm).TypeHandle;
-				FClassParent = Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;
+				FClassParent = Borland.Vcl.TForm.TFormClass.Instance;
 			}
 			static TMainFormClass()
 			{
-				n = new TMainForm.TMainFormClass();
+				Instance = new TMainForm.TMainFormClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TMainForm).TypeHandle);
 			}
-			public override object __n44d8890f883820620ec58307(
+			public override object Create(
 				System.ComponentModel.Component AOwner)
 			{
 				object result = new TMainForm(AOwner);
 				return result;
 			}
 			
-			public override object __n031d950c2947446590b0e203(
+			public override object CreateNew(
 				System.ComponentModel.Component AOwner,
 				[DefaultParameterValue(0)] int Dummy,
-				[In, DefaultParameterValue((Borland.Vcl.TCustomForm.__n42ae3995bb5a27f8201ec102) 0)] 
-				Borland.Vcl.TCustomForm.__n42ae3995bb5a27f8201ec102 _p2)
+				[In, DefaultParameterValue((Borland.Vcl.TCustomForm.TCreateNewParameter) 0)] 
+				Borland.Vcl.TCustomForm.TCreateNewParameter _p2)
 			{
 				object result = new TMainForm(AOwner, Dummy, _p2);
 				return result;
@@ -189,7 +189,7 @@ namespace Unit1
 			// FUpdating is set while SetMetricValue or SetUsValue writes the other box, so the
 			// change event raised by that write is ignored here; without it each box would keep
 			// rewriting the other. An empty box is skipped so that clearing it does not convert.
-			if ( FUpdating == false && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(MetricEdit.Text, "") != 0 )
+			if ( FUpdating == false && Borland.Delphi.Units.System.WStrCmp(MetricEdit.Text, "") != 0 )
 			{
 				switch ( Quantity )
 				{
@@ -206,7 +206,7 @@ namespace Unit1
 		{
 			// Same guard as MetricEditChange: changes made by SetMetricValue are ignored, and an
 			// empty box leaves the metric side untouched.
-			if ( FUpdating == false && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(UsEdit.Text, "") != 0 )
+			if ( FUpdating == false && Borland.Delphi.Units.System.WStrCmp(UsEdit.Text, "") != 0 )
 			{
 				switch ( Quantity )
 				{
@@ -225,7 +225,7 @@ namespace Unit1
 		}
 		public void AboutMenuClick(System.Object Sender)
 		{
-			Borland.Vcl.Units.Dialogs.ShowMessage(String.Concat(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.AboutMenuClick:SAboutConverter"), "\r\n\r\n", Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.AboutMenuClick:SAbout")));
+			Borland.Vcl.Units.Dialogs.ShowMessage(String.Concat(Borland.Delphi.Units.System.LoadResString(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.AboutMenuClick:SAboutConverter"), "\r\n\r\n", Borland.Delphi.Units.System.LoadResString(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.AboutMenuClick:SAbout")));
 		}
 		internal VellaTo.TQuantity GetQuantity()
 		{
@@ -322,7 +322,7 @@ namespace Unit1
 		}
 		
 		[TIdentifierAttribute("CreateNew")]
-		public TMainForm(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((Borland.Vcl.TCustomForm.__n42ae3995bb5a27f8201ec102) 0)] Borland.Vcl.TCustomForm.__n42ae3995bb5a27f8201ec102 _p3) : base((System.ComponentModel.Component) AOwner, Dummy, _p3)
+		public TMainForm(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((Borland.Vcl.TCustomForm.TCreateNewParameter) 0)] Borland.Vcl.TCustomForm.TCreateNewParameter _p3) : base((System.ComponentModel.Component) AOwner, Dummy, _p3)
 		{
 		}
 		
@@ -347,10 +347,10 @@ namespace Unit1
 			switch ( value )
 			{
 				case VellaTo.TQuantity.qaLength:
-					result = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.Initialize$GetQuantity:SLength");
+					result = Borland.Delphi.Units.System.LoadResString(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.Initialize$GetQuantity:SLength");
 				break;
 				case VellaTo.TQuantity.qaTemperature:
-					result = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.Initialize$GetQuantity:STemperature");
+					result = Borland.Delphi.Units.System.LoadResString(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.Initialize$GetQuantity:STemperature");
 				break;
 			}
 			return result;
@@ -372,18 +372,18 @@ namespace Unit1
 			switch ( value )
 			{
 				case VellaTo.TLaMetricLength.mlKm:
-					result = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetMetricLength:SKilometers");
+					result = Borland.Delphi.Units.System.LoadResString(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetMetricLength:SKilometers");
 				break;
 				case VellaTo.TLaMetricLength.mlCm:
-					result = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetMetricLength:SCentimeters");
+					result = Borland.Delphi.Units.System.LoadResString(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetMetricLength:SCentimeters");
 				break;
 				case VellaTo.TLaMetricLength.mlMm:
-					result = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetMetricLength:SMillimeters");
+					result = Borland.Delphi.Units.System.LoadResString(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetMetricLength:SMillimeters");
 				break;
 				// mlM is not listed and falls through to meters. Any value outside the enum would
 				// also show as meters.
 				default:
-					result = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetMetricLength:SMeters");
+					result = Borland.Delphi.Units.System.LoadResString(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetMetricLength:SMeters");
 				break;
 			}
 			return result;
@@ -395,17 +395,17 @@ namespace Unit1
 			switch ( value )
 			{
 				case VellaTo.TLaUsLength.ulMile:
-					result = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetUsLength:SMiles");
+					result = Borland.Delphi.Units.System.LoadResString(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetUsLength:SMiles");
 				break;
 				case VellaTo.TLaUsLength.ulFoot:
-					result = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetUsLength:SFeet");
+					result = Borland.Delphi.Units.System.LoadResString(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetUsLength:SFeet");
 				break;
 				case VellaTo.TLaUsLength.ulInch:
-					result = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetUsLength:SInches");
+					result = Borland.Delphi.Units.System.LoadResString(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetUsLength:SInches");
 				break;
 				// ulYard falls to this default case.
 				default:
-					result = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetUsLength:SYards");
+					result = Borland.Delphi.Units.System.LoadResString(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetUsLength:SYards");
 				break;
 			}
 			return result;
@@ -415,15 +415,15 @@ namespace Unit1
 		{
 			string result;
 			if ( value == VellaTo.TLaMetricTemperature.mtKelvin)
-				result = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetMetricTemperature:SKelvin");
+				result = Borland.Delphi.Units.System.LoadResString(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetMetricTemperature:SKelvin");
 			else
-				result = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetMetricTemperature:SCelcius");
+				result = Borland.Delphi.Units.System.LoadResString(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetMetricTemperature:SCelcius");
 			return result;
 		}
 		
 		private static string GetUsTemperatureName(VellaTo.TLaUsTemperature value) 
 		{
-			string result = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetUsTemperature:SFahrenheit");
+			string result = Borland.Delphi.Units.System.LoadResString(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetUsTemperature:SFahrenheit");
 			return result;
 		}
 		
@@ -597,8 +597,8 @@ namespace VellaTo.Units
 			i = Borland.Delphi.Units.System.Pos("_", tokens.value);
 			if ( i > 0 )
 			{
-				result = Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(tokens.value, 1, i - 1);
-				Borland.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref tokens.value, 1, i);
+				result = Borland.Delphi.Units.System.Copy(tokens.value, 1, i - 1);
+				Borland.Delphi.Units.System.Delete(ref tokens.value, 1, i);
 			}
 			else
 			{
@@ -655,14 +655,14 @@ namespace VellaTo.Units
 							if ( S != ' ' )
 							{
 								// An empty argument has no prefix character, so it is skipped.
-								if ( Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(str, "") == 0 || str[0] != S )
+								if ( Borland.Delphi.Units.System.WStrCmp(str, "") == 0 || str[0] != S )
 									continue;
-								Borland.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref str, 1, 1);
+								Borland.Delphi.Units.System.Delete(ref str, 1, 1);
 							}
 							ParseLocaleString(str, ref language, ref country, ref variant);
 							if ( (language?.Length ?? 0) == 2)
 							{
-								if ( Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(country, "") != 0 )
+								if ( Borland.Delphi.Units.System.WStrCmp(country, "") != 0 )
 								{
 									if ( (country?.Length ?? 0) != 2 )
 										continue;
@@ -689,7 +689,7 @@ namespace VellaTo.Units
 			string str;
 			System.Globalization.CultureInfo culture;
 			str = GetLocaleParameter(optionChars);
-			if ( Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(str, "") != 0 )
+			if ( Borland.Delphi.Units.System.WStrCmp(str, "") != 0 )
 			{
 				culture = new System.Globalization.CultureInfo(str.Replace('_', '-'));
 				System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
@@ -821,9 +821,9 @@ namespace Converter.Units
 		{
 			Borland.Vcl.Units.Forms.Application.Initialize();
 			object mainForm = Unit1.Units.Unit1.MainForm;
-			// TMainFormClass.n is the metaclass instance set in its static constructor, and
+			// TMainFormClass.Instance is the metaclass instance set in its static constructor, and
 			// CreateForm builds the form through it.
-			Borland.Vcl.Units.Forms.Application.CreateForm(Unit1.TMainForm.TMainFormClass.n, ref mainForm);
+			Borland.Vcl.Units.Forms.Application.CreateForm(Unit1.TMainForm.TMainFormClass.Instance, ref mainForm);
 			Unit1.Units.Unit1.MainForm = mainForm as Unit1.TMainForm;
 			Borland.Vcl.Units.Forms.Application.Run();
 		}

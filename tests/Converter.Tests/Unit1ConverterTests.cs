@@ -17,7 +17,7 @@ namespace Converter.Tests
         public Unit1ConverterTests()
         {
             object created = null;
-            Forms.Application.CreateForm(TMainForm.TMainFormClass.n, ref created);
+            Forms.Application.CreateForm(TMainForm.TMainFormClass.Instance, ref created);
             form = (TMainForm) created;
         }
 
@@ -112,9 +112,9 @@ namespace Converter.Tests
         [Fact]
         public void AboutStringsResolveAndExitClosesTheForm()
         {
-            Assert.Equal("Converter", Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit1.Units.Unit1), Unit1.Units.Unit1.SAboutConverter));
+            Assert.Equal("Converter", Borland.Delphi.Units.System.LoadResString(typeof(Unit1.Units.Unit1), Unit1.Units.Unit1.SAboutConverter));
             Assert.Equal("Converter is an application that converts metric units to US units and back!",
-                Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit1.Units.Unit1), Unit1.Units.Unit1.SAbout));
+                Borland.Delphi.Units.System.LoadResString(typeof(Unit1.Units.Unit1), Unit1.Units.Unit1.SAbout));
             form.Show();
             form.ExitMenu.PerformClick();
             Assert.False(form.Visible);
