@@ -135,8 +135,7 @@ namespace Cymemex
         default: convertedCelsius = value; break;
       }
 
-      double converted = 1.8 * convertedCelsius + 32.0; //towards to Fahrenheit!
-      return converted;
+      return 1.8 * convertedCelsius + 32.0; //towards to Fahrenheit!
     }
 
 
@@ -147,8 +146,7 @@ namespace Cymemex
     public static double usTemperatureToMetricTemperature(double value, TLaUsTemperature usTemperature,
       TLaMetricTemperature metricTemperature)
     {
-      double converted = value;
-      double convertedMetric = (converted - 32.0) / 1.8; //from Fahrenheit
+      double convertedMetric = (value - 32.0) / 1.8; //from Fahrenheit
 
       switch (metricTemperature)
       {

@@ -50,8 +50,7 @@ namespace Unit1
 			public override object Create(
 				System.ComponentModel.Component AOwner)
 			{
-				object result = new TMainForm(AOwner);
-				return result;
+				return new TMainForm(AOwner);
 			}
 			
 			public override object CreateNew(
@@ -60,8 +59,7 @@ namespace Unit1
 				[In, DefaultParameterValue((Borland.Vcl.TCustomForm.TCreateNewParameter) 0)] 
 				Borland.Vcl.TCustomForm.TCreateNewParameter _p2)
 			{
-				object result = new TMainForm(AOwner, Dummy, _p2);
-				return result;
+				return new TMainForm(AOwner, Dummy, _p2);
 			}
 			
 		}
@@ -72,8 +70,7 @@ namespace Unit1
 		{
 			get
 			{
-				VellaTo.TQuantity result = GetQuantity();
-				return result;
+				return GetQuantity();
 			}
 		}
 		
@@ -82,8 +79,7 @@ namespace Unit1
 		{
 			get
 			{
-				VellaTo.TLaMetricLength result = GetMetricLength();
-				return result;
+				return GetMetricLength();
 			}
 		}
 		
@@ -92,8 +88,7 @@ namespace Unit1
 		{
 			get
 			{
-				VellaTo.TLaUsLength result = GetUsLength();
-				return result;
+				return GetUsLength();
 			}
 		}
 		
@@ -102,8 +97,7 @@ namespace Unit1
 		{
 			get
 			{
-				VellaTo.TLaMetricTemperature result = GetMetricTemperature();
-				return result;
+				return GetMetricTemperature();
 			}
 		}
 		
@@ -112,8 +106,7 @@ namespace Unit1
 		{
 			get
 			{
-				VellaTo.TLaUsTemperature result = GetUsTemperature();
-				return result;
+				return GetUsTemperature();
 			}
 		}
 		
@@ -122,8 +115,7 @@ namespace Unit1
 		{
 			get
 			{
-				double result = GetMetricValue();
-				return result;
+				return GetMetricValue();
 			}
 			set
 			{
@@ -136,8 +128,7 @@ namespace Unit1
 		{
 			get
 			{
-				double result = GetUsValue();
-				return result;
+				return GetUsValue();
 			}
 			set
 			{
@@ -231,37 +222,31 @@ namespace Unit1
 		{
 			// This relies on every TypeCombo item holding a TQuantity object, which Initialize
 			// ensures.
-			VellaTo.TQuantity result = (VellaTo.TQuantity) TypeCombo.Items.get_Objects((Int32) (TypeCombo.ItemIndex));
-			return result;
+			return (VellaTo.TQuantity) TypeCombo.Items.get_Objects(TypeCombo.ItemIndex);
 		}
 		
 		internal VellaTo.TLaMetricLength GetMetricLength()
 		{
-			// The stored object is the sbyte added in TypeComboChange. It is read back through
-			// Int32 and Byte to give the enum value, so it is only valid while the combo holds
-			// length units.
-			VellaTo.TLaMetricLength result = (VellaTo.TLaMetricLength) (Byte) (Int32) (MetricCombo.Items.get_Objects((Int32) (MetricCombo.ItemIndex)));
-			return result;
+			// The stored object is the Int32 that TypeComboChange adds through AddMetricItem, so
+			// it is only valid while the combo holds length units.
+			return (VellaTo.TLaMetricLength) (Int32) MetricCombo.Items.get_Objects(MetricCombo.ItemIndex);
 		}
 		
 		internal VellaTo.TLaUsLength GetUsLength()
 		{
-			VellaTo.TLaUsLength result = (VellaTo.TLaUsLength) (Byte) (Int32) (UsCombo.Items.get_Objects((Int32) (UsCombo.ItemIndex)));
-			return result;
+			return (VellaTo.TLaUsLength) (Int32) UsCombo.Items.get_Objects(UsCombo.ItemIndex);
 		}
 		
 		internal VellaTo.TLaMetricTemperature GetMetricTemperature()
 		{
 			// This is only valid while the combo holds temperature units. Otherwise the value
 			// means a length unit.
-			VellaTo.TLaMetricTemperature result = (VellaTo.TLaMetricTemperature) (Byte) (Int32) (MetricCombo.Items.get_Objects((Int32) (MetricCombo.ItemIndex)));
-			return result;
+			return (VellaTo.TLaMetricTemperature) (Int32) MetricCombo.Items.get_Objects(MetricCombo.ItemIndex);
 		}
 		
 		internal VellaTo.TLaUsTemperature GetUsTemperature()
 		{
-			VellaTo.TLaUsTemperature result = (VellaTo.TLaUsTemperature) (Byte) (Int32) (UsCombo.Items.get_Objects((Int32) (UsCombo.ItemIndex)));
-			return result;
+			return (VellaTo.TLaUsTemperature) (Int32) UsCombo.Items.get_Objects(UsCombo.ItemIndex);
 		}
 		
 		/// <summary>
@@ -317,12 +302,12 @@ namespace Unit1
 			StatusBar.SimpleText = Borland.Vcl.Units.Controls.GetLongHint(Borland.Vcl.Units.Forms.Application.Hint);
 		}
 		
-		public TMainForm(System.ComponentModel.Component AOwner) : base((System.ComponentModel.Component) AOwner)
+		public TMainForm(System.ComponentModel.Component AOwner) : base(AOwner)
 		{
 		}
 		
 		[TIdentifierAttribute("CreateNew")]
-		public TMainForm(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((Borland.Vcl.TCustomForm.TCreateNewParameter) 0)] Borland.Vcl.TCustomForm.TCreateNewParameter _p3) : base((System.ComponentModel.Component) AOwner, Dummy, _p3)
+		public TMainForm(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((Borland.Vcl.TCustomForm.TCreateNewParameter) 0)] Borland.Vcl.TCustomForm.TCreateNewParameter _p3) : base(AOwner, Dummy, _p3)
 		{
 		}
 		
@@ -423,8 +408,7 @@ namespace Unit1
 		
 		private static string GetUsTemperatureName(VellaTo.TLaUsTemperature value) 
 		{
-			string result = Borland.Delphi.Units.System.LoadResString(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetUsTemperature:SFahrenheit");
-			return result;
+			return Borland.Delphi.Units.System.LoadResString(typeof(Unit1.Units.Unit1), "Unit1:TMainForm.TypeComboChange$GetUsTemperature:SFahrenheit");
 		}
 		
 		/// <summary>
@@ -568,8 +552,7 @@ namespace VellaTo.Units
 				celsius = CheckOverflow(value - 273.15);
 			else
 				celsius = value;
-			double result = CheckOverflow(1.8 * celsius + 32.0);
-			return result;
+			return CheckOverflow(1.8 * celsius + 32.0);
 		}
 		
 		public static double UsTemperatureToMetricTemperature(double value, TLaUsTemperature usTemperature, TLaMetricTemperature metricTemperature)
@@ -631,10 +614,9 @@ namespace VellaTo.Units
 		public static string GetLocaleParameter([System.Runtime.InteropServices.In] [DefaultParameterValue("-/ ")] string optionChars)
 		{
 			Int32 J;
-			char S;
+			char optionChar;
 			string str;
 			Int32 count;
-			string result = "";
 			Int32 index;
 			string language = default;
 			string country = default;
@@ -646,16 +628,16 @@ namespace VellaTo.Units
 				if ( count >= index )
 					do
 					{
-						S = optionChars[index - 1];
+						optionChar = optionChars[index - 1];
 						J = 0;
 						while ( J < Borland.Delphi.Units.System.ParamCount() )
 						{
 							J += 1;
 							str = Borland.Delphi.Units.System.ParamStr(J);
-							if ( S != ' ' )
+							if ( optionChar != ' ' )
 							{
 								// An empty argument has no prefix character, so it is skipped.
-								if ( Borland.Delphi.Units.System.WStrCmp(str, "") == 0 || str[0] != S )
+								if ( Borland.Delphi.Units.System.WStrCmp(str, "") == 0 || str[0] != optionChar )
 									continue;
 								Borland.Delphi.Units.System.Delete(ref str, 1, 1);
 							}
@@ -667,16 +649,15 @@ namespace VellaTo.Units
 									if ( (country?.Length ?? 0) != 2 )
 										continue;
 								}
-								result = str;
 								// The first match ends the search, so a later one cannot overwrite it.
-								return result;
+								return str;
 							}
 						}
 						index += 1;
 					}
 					while ( index != count + 1 );
 			}
-			return result;
+			return "";
 		}
 		
 		/// <summary>
@@ -702,8 +683,7 @@ namespace VellaTo.Units
 		
 		public static int GetCurrentLocale()
 		{
-			Int32 CurrentLocale = System.Threading.Thread.CurrentThread.CurrentUICulture.LCID;
-			return CurrentLocale;
+			return System.Threading.Thread.CurrentThread.CurrentUICulture.LCID;
 		}
 		
 		/// <summary>
