@@ -138,12 +138,10 @@ namespace Converter {
         }
 
         private void MetricTextChanged(object sender, TextChangedEventArgs e) {
-            // Empty text is ignored rather than converted, but it still clears the flag, so a
-            // pending programmatic write is not suppressed later by mistake.
-            if (updating || metricText.Text == "") {
-                updating = false;
+            // Empty text is ignored rather than converted, and so is a setter's write, whose flag
+            // the setter itself clears.
+            if (updating || metricText.Text == "")
                 return;
-            }
             switch (Quantity) {
                 case TQuantity.qaLength:
                     UsValue = Measurements.metricLengthToUsLength(MetricValue, MetricLength, UsLength);
@@ -155,10 +153,8 @@ namespace Converter {
         }
 
         private void UsTextChanged(object sender, TextChangedEventArgs e) {
-            if (updating || usText.Text == "") {
-                updating = false;
+            if (updating || usText.Text == "")
                 return;
-            }
             switch (Quantity) {
                 case TQuantity.qaLength:
                     MetricValue = Measurements.usLengthToMetricLength(UsValue, UsLength, MetricLength);
